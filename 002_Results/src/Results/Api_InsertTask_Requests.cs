@@ -1,0 +1,8 @@
+namespace Results;
+
+public class Api_InsertTask_Requests
+{
+    public string inputNdsFile { get; set; }
+ 
+    public string mainFile { get; set; }
+}
