@@ -18,7 +18,7 @@ public class WebRequestOper
             model.shaKeyData = MD5Hash(AppSettings.Get("api_partnerKey") + "|" + model.timeStampData + "|" + JsonSerializer.Serialize(model.apiParams));
 
         var httpClientFactory = MyHttpContext._clientFactory;
-        var client = httpClientFactory.CreateClient(); client.BaseAddress = new Uri("https://api.galsato.example");
+        var client = httpClientFactory.CreateClient(); client.BaseAddress = new Uri(AppSettings.Get("serverUrl"));
 
         var stringContent = new StringContent(JsonSerializer.Serialize(model), UnicodeEncoding.UTF8, "application/json");
         var responseMessage = await client.PostAsync(model.apiPath, stringContent);
@@ -37,7 +37,7 @@ public class WebRequestOper
             model.shaKeyData = MD5Hash(AppSettings.Get("api_partnerKey") + "|" + model.timeStampData + "|" + JsonSerializer.Serialize(model.apiParams));
 
         var httpClientFactory = MyHttpContext._clientFactory;
-        var client = httpClientFactory.CreateClient(); client.BaseAddress = new Uri("https://api.galsato.example");
+        var client = httpClientFactory.CreateClient(); client.BaseAddress = new Uri(AppSettings.Get("serverUrl"));
 
         var stringContent = new StringContent(JsonSerializer.Serialize(model), UnicodeEncoding.UTF8, "application/json");
         var responseMessage = await client.PostAsync(model.apiPath, stringContent);
@@ -50,7 +50,7 @@ public class WebRequestOper
 
         try
         {
-            var fileStreamContent = new StreamContent(File.OpenRead(filePath + fileName));
+            var fileStreamContent = new StreamContent(File.OpenRead(Path.Combine(AppContext.BaseDirectory, filePath + fileName)));
             fileStreamContent.Headers.ContentType = new MediaTypeHeaderValue("text/plain");
 
             var httpClientFactory = MyHttpContext._clientFactory;
@@ -58,7 +58,7 @@ public class WebRequestOper
 
             var host = url.Substring(url.IndexOf("galsato"), url.IndexOf("com") - url.IndexOf("galsato") + 3);
             var fileType = filePath.Split("-")[0]; var taskID = filePath.Split("-")[1];
-            var newUrl = @$"http://172.16.121.22:82/{host}/upload/{AppSettings.Get("api_partnerID")}/{fileType}/{taskID}/{fileName}";
+            var newUrl = @$"{AppSettings.Get("uploadServerUrl")}/{host}/upload/{AppSettings.Get("api_partnerID")}/{fileType}/{taskID}/{fileName}";
 
             using var request = new HttpRequestMessage(HttpMethod.Put, newUrl); request.Content = fileStreamContent;
             var response = await httpClient.SendAsync(request);

@@ -1,6 +1,7 @@
 using System.Net.Http.Headers;
 using System.Text.Json;
 using Results;
+using Utility;
 
 namespace DotnetDemo
 {
@@ -12,7 +13,7 @@ namespace DotnetDemo
             var urlModel = demo.GetPresignedUploadUrl(new Api_PresignedUpload_Requests() { fileName = @"galsato.galsato.com1.nds" });
 
             var fName = "galsato.galsato.com1.nds";
-            var upResult = new WebRequestOper().httpPut(urlModel.data.url, @"D:/projects/dotnet-demo/TestData/", fName).Result;
+            var upResult = new WebRequestOper().httpPut(urlModel.data.url, AppSettings.Get("testDataPath"), fName).Result;
 
             var resultModel = demo.InsertTask(new Api_InsertTask_Requests() { inputNdsFile = urlModel.data.inputNdsFile, mainFile = fName });
             var resultQuery = demo.QueryTask(new Api_QueryTask_Requests() { taskID = resultModel.data.taskID });

@@ -42,7 +42,7 @@ namespace DotnetDemo.Controllers
         /// <summary> 客户端——二维码 批量外发结果回调 </summary>
         /// <returns></returns>
         [HttpPost]
-        public object Api_BatchTaskCallback([FromQuery] Api_SingTaskCallback model)
+        public object Api_BatchTaskCallback([FromQuery] Api_BatchTaskCallback model)
         {
             return model;
         }
