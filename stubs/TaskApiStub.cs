@@ -14,27 +14,26 @@ var tasks = new ConcurrentDictionary<string, (string inputNdsFile, string mainFi
 
 object Answer(int code, string msg, object data = null) => new { status = new { code, msg }, data };
 
+string Param(JsonElement element, string name) => element.TryGetProperty(name, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : null;
+
 // Checks partner and signature; on success hands the apiParams on as a JSON element.
 object Verify(JsonElement request, out JsonElement apiParams)
 {
     apiParams = default;
-    string Field(string name) => request.TryGetProperty(name, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : null;
-    var partnerKey = app.Configuration[$"partners:{Field("partnerID")}"];
+    var partnerKey = app.Configuration[$"partners:{Param(request, "partnerID")}"];
     if (partnerKey == null) return Answer(-103, "unknown partnerID");
-    var sign = Convert.ToHexStringLower(MD5.HashData(Encoding.UTF8.GetBytes($"{partnerKey}|{Field("timeStampData")}|{JsonSerializer.Serialize(Field("apiParams"))}")));
-    if (sign != Field("shaKeyData")) return Answer(-103, "signature mismatch");
-    apiParams = JsonDocument.Parse(Field("apiParams") ?? "{}").RootElement;
+    var sign = Convert.ToHexStringLower(MD5.HashData(Encoding.UTF8.GetBytes($"{partnerKey}|{Param(request, "timeStampData")}|{JsonSerializer.Serialize(Param(request, "apiParams"))}")));
+    if (sign != Param(request, "shaKeyData")) return Answer(-103, "signature mismatch");
+    apiParams = JsonDocument.Parse(Param(request, "apiParams") ?? "{}").RootElement;
     return null;
 }
-
-string Param(JsonElement apiParams, string name) => apiParams.TryGetProperty(name, out var v) && v.ValueKind == JsonValueKind.String ? v.GetString() : null;
 
 app.MapPost("/v1/task/sts/upload", (JsonElement request, HttpContext http) =>
 {
     if (Verify(request, out var p) is { } refused) return refused;
     var fileName = Param(p, "fileName");
     if (string.IsNullOrEmpty(fileName)) return Answer(-10033, "fileName is missing");
-    var partnerID = request.GetProperty("partnerID").GetString();
+    var partnerID = Param(request, "partnerID");
     return Answer(1, "请求成功", new { url = $"http://{http.Request.Host}/galsato.com/upload/{partnerID}/{Uri.EscapeDataString(fileName)}", inputNdsFile = $"{partnerID}/{fileName}" });
 });
 
@@ -52,7 +51,7 @@ app.MapPost("/v1/task/insert/nds_9square", (JsonElement request) =>
     if (Verify(request, out var p) is { } refused) return refused;
     var inputNdsFile = Param(p, "inputNdsFile");
     var mainFile = Param(p, "mainFile");
-    if (string.IsNullOrEmpty(inputNdsFile) || string.IsNullOrEmpty(mainFile) || string.IsNullOrEmpty(request.GetProperty("apiKeyData").GetString()))
+    if (string.IsNullOrEmpty(inputNdsFile) || string.IsNullOrEmpty(mainFile) || string.IsNullOrEmpty(Param(request, "apiKeyData")))
         return Answer(-10033, "inputNdsFile, mainFile and apiKeyData are required");
     var taskID = Guid.NewGuid().ToString("N");
     tasks[taskID] = (inputNdsFile, mainFile);
