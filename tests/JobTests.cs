@@ -1,3 +1,4 @@
+using System.Net.Http.Json;
 using Xunit;
 
 /// <summary> One test a job of the program, through its own endpoints. </summary>
@@ -10,6 +11,12 @@ public class JobTests(ServiceFixture service)
         Assert.Contains("api/Demo/", await service.Program.GetStringAsync("/"));
         using var log = new StreamReader(new FileStream(service.LogFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
         Assert.Contains("程序启动", log.ReadToEnd());
+
+        using var crossOrigin = new HttpRequestMessage(HttpMethod.Post, "api/Demo/SingTaskCallBack?taskID=t0") { Content = JsonContent.Create(new { }) };
+        crossOrigin.Headers.Add("Origin", "http://other.example");
+        var answer = await service.Program.SendAsync(crossOrigin);
+        Assert.Equal("*", answer.Headers.GetValues("Access-Control-Allow-Origin").Single());
+        Assert.False(answer.Headers.Contains("Access-Control-Allow-Credentials"));
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using System.Data;
 using System.Text.Json;
 using Results;
 using Utility;
@@ -42,6 +43,9 @@ public class RuleTests(ServiceFixture service)
         Assert.Equal((int)ResultStatusEnum.Ok, result.status.code);
         Assert.NotEqual(1, Code(result.data));
 
+        var unknownPath = (Result)await new WebRequestOper().httpPost(new Api_Requests { apiPath = "/v1/task/none", apiParams = "{}" });
+        Assert.Equal((int)ResultStatusEnum.Failure, unknownPath.status.code);
+
         var unknownTask = (await service.Post("api/Demo/QueryTask", new { taskID = "unknown" })).GetProperty("status");
         Assert.NotEqual(1, unknownTask.GetProperty("code").GetInt32());
         Assert.False(string.IsNullOrEmpty(unknownTask.GetProperty("msg").GetString()));
@@ -49,6 +53,31 @@ public class RuleTests(ServiceFixture service)
         var emptyFileName = await service.Post("api/Demo/GetPresignedUploadUrl", new { fileName = "" });
         Assert.NotEqual(1, emptyFileName.GetProperty("status").GetProperty("code").GetInt32());
         Assert.Equal(JsonValueKind.Null, emptyFileName.GetProperty("data").ValueKind);
+    }
+
+    [Fact]
+    public void StringPlus_ReadsNullCellsChineseTextAndShortReads()
+    {
+        var table = new DataTable();
+        table.Columns.Add("count", typeof(int));
+        table.Rows.Add(DBNull.Value);
+        table.Rows.Add(3);
+        Assert.Equal(new int?[] { null, 3 }, StringPlus.GetDataTableToList<Row>(table).Select(r => r.count));
+
+        Assert.True(StringPlus.IsGB2312("中文"));
+
+        var file = Path.GetTempFileName();
+        StringPlus.StreamToFile(new TrickleStream("0123456789"u8.ToArray()), file);
+        Assert.Equal("0123456789", File.ReadAllText(file));
+        File.Delete(file);
+    }
+
+    private class Row { public int? count { get; set; } }
+
+    private class TrickleStream(byte[] bytes) : MemoryStream(bytes)
+    {
+        public override int Read(byte[] buffer, int offset, int count) => base.Read(buffer, offset, Math.Min(count, 3));
+        public override int Read(Span<byte> buffer) => base.Read(buffer[..Math.Min(buffer.Length, 3)]);
     }
 
     [Fact]

@@ -50,9 +50,9 @@ app.UseEndpoints(endpoints =>
 
 app.UseStaticFiles();
 app.UseStaticHttpContext();
-app.RunAsync();
+var running = app.RunAsync();
 #endregion
 
 Console.WriteLine("服务已启动");
 Console.WriteLine($"当前进程ID: {Environment.ProcessId}");
-Console.ReadKey();
+await running;

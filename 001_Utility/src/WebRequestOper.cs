@@ -23,6 +23,7 @@ public class WebRequestOper
         var stringContent = new StringContent(JsonSerializer.Serialize(model), UnicodeEncoding.UTF8, "application/json");
         var responseMessage = await client.PostAsync(model.apiPath, stringContent);
         var content = responseMessage.Content.ReadAsStringAsync().Result;
+        if (!responseMessage.IsSuccessStatusCode) return new Result() { status = new ResultStatus() { code = (int)ResultStatusEnum.Failure, msg = $"StatusCode: {responseMessage.StatusCode}" } };
 
         return new Result() { status = new ResultStatus() { code = (int)ResultStatusEnum.Ok, msg = "请求成功" }, data = content == "null" ? null : JsonSerializer.Deserialize<dynamic>(content) };
     }
@@ -42,6 +43,7 @@ public class WebRequestOper
         var stringContent = new StringContent(JsonSerializer.Serialize(model), UnicodeEncoding.UTF8, "application/json");
         var responseMessage = await client.PostAsync(model.apiPath, stringContent);
         var content = responseMessage.Content.ReadAsStringAsync().Result;
+        if (!responseMessage.IsSuccessStatusCode) return new Result() { status = new ResultStatus() { code = (int)ResultStatusEnum.Failure, msg = $"StatusCode: {responseMessage.StatusCode}" } };
 
         return new Result() { status = new ResultStatus() { code = (int)ResultStatusEnum.Ok, msg = "请求成功" }, data = content == "null" ? null : JsonSerializer.Deserialize<dynamic>(content) };
     }
@@ -50,7 +52,7 @@ public class WebRequestOper
 
         try
         {
-            var fileStreamContent = new StreamContent(File.OpenRead(Path.Combine(AppContext.BaseDirectory, filePath + fileName)));
+            using var fileStreamContent = new StreamContent(File.OpenRead(Path.Combine(AppContext.BaseDirectory, filePath + fileName)));
             fileStreamContent.Headers.ContentType = new MediaTypeHeaderValue("text/plain");
 
             var httpClientFactory = MyHttpContext._clientFactory;

@@ -23,7 +23,7 @@ public class WebRequestOper
         client.DefaultRequestHeaders.Add("apiKeyData", model.apiKeyData);
         client.DefaultRequestHeaders.Add("timeStampData", model.timeStampData);
 
-        HttpResponseMessage response = await client.GetAsync(serverUrl);
+        HttpResponseMessage response = await client.GetAsync(serverUrl + "/" + model.apiPath);
 
         Utility.ResultStatusEnum status = Utility.ResultStatusEnum.Ok;
         if (response.IsSuccessStatusCode)
@@ -63,7 +63,7 @@ public class WebRequestOper
                 {
                     parm += "&";
                 }
-                parm += $"{property.Name}={property.Value}";
+                parm += $"{WebUtility.UrlEncode(property.Name)}={WebUtility.UrlEncode(property.Value.ToString())}";
             }
         }
         catch (Exception)
@@ -118,7 +118,7 @@ public class WebRequestOper
             }
         }
 
-        HttpWebResponse? response = httpRequest.GetResponse() as HttpWebResponse;
+        using HttpWebResponse? response = httpRequest.GetResponse() as HttpWebResponse;
         return response.StatusCode == HttpStatusCode.OK;
     }
 

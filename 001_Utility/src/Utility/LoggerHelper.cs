@@ -22,7 +22,7 @@ namespace Utility
         {
             if (recodeLocalLog == 0) return;
 
-            string logFileName = "Info_" + DateTime.Now.ToString("yyyy/MM/dd/HH") + ".txt";
+            string logFileName = "Info_" + DateTime.Now.ToString("yyyy/MM/dd/HH", System.Globalization.CultureInfo.InvariantCulture) + ".txt";
             string logFilePath = Directory.GetCurrentDirectory() + "/Logs/";
             string fileFullPath = logFilePath + logFileName;
             string directory = logFileName.Substring(0, logFileName.LastIndexOf("/"));
@@ -50,7 +50,7 @@ namespace Utility
         {
             if (recodeLocalLog == 0) return;
 
-            string logFileName = "Warn_" + DateTime.Now.ToString("yyyy/MM/dd/HH") + ".txt";
+            string logFileName = "Warn_" + DateTime.Now.ToString("yyyy/MM/dd/HH", System.Globalization.CultureInfo.InvariantCulture) + ".txt";
             string logFilePath = Directory.GetCurrentDirectory() + "/Logs/";
             string fileFullPath = logFilePath + logFileName;
             string directory = logFileName.Substring(0, logFileName.LastIndexOf("/"));
@@ -78,7 +78,7 @@ namespace Utility
         {
             if (recodeLocalLog == 0) return;
 
-            string logFileName = "Error_" + DateTime.Now.ToString("yyyy/MM/dd/HH") + ".txt";
+            string logFileName = "Error_" + DateTime.Now.ToString("yyyy/MM/dd/HH", System.Globalization.CultureInfo.InvariantCulture) + ".txt";
             string logFilePath = Directory.GetCurrentDirectory() + "/Logs/";
             string fileFullPath = logFilePath + logFileName;
             string directory = logFileName.Substring(0, logFileName.LastIndexOf("/"));

@@ -282,7 +282,7 @@ namespace Utility
         /// <returns></returns>
         public static string DelLastComma(string str)
         {
-            return str.Substring(0, str.LastIndexOf(","));
+            return str.LastIndexOf(",") < 0 ? str : str.Substring(0, str.LastIndexOf(","));
         }
 
         /// <summary>
@@ -348,11 +348,11 @@ namespace Utility
                 endTime = Convert.ToDateTime(strArrTime[1] + " 23:59:59");
             }
             else if (searchTime == "today") { startTime = Convert.ToDateTime(DateTime.Now.ToShortDateString()); endTime = Convert.ToDateTime(DateTime.Now.ToString()); }
-            else if (searchTime == "yesterday") { startTime = Convert.ToDateTime(DateTime.Now.ToShortDateString()).AddDays(-1); endTime = Convert.ToDateTime(DateTime.Now.ToShortDateString()).AddDays(-1); }
+            else if (searchTime == "yesterday") { startTime = Convert.ToDateTime(DateTime.Now.ToShortDateString()).AddDays(-1); endTime = Convert.ToDateTime(DateTime.Now.ToShortDateString()).AddSeconds(-1); }
             else if (searchTime == "thisweek") { var _weekOfDay = ((int)DateTime.Now.DayOfWeek + 6) % 7 + 1; startTime = Convert.ToDateTime(DateTime.Now.ToShortDateString()).AddDays(-_weekOfDay + 1); endTime = Convert.ToDateTime(DateTime.Now.ToString()); }
-            else if (searchTime == "lastweek") { var _weekOfDay = ((int)DateTime.Now.DayOfWeek + 6) % 7 + 1; startTime = Convert.ToDateTime(DateTime.Now.ToShortDateString()).AddDays(-_weekOfDay + 1 - 7); endTime = Convert.ToDateTime(DateTime.Now.ToShortDateString()).AddDays(-_weekOfDay); }
-            else if (searchTime == "thismonth") { startTime = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM") + "-01"); endTime = Convert.ToDateTime(DateTime.Now.ToShortDateString()); }
-            else if (searchTime == "lastmonth") { startTime = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM") + "-01").AddMonths(-1); endTime = Convert.ToDateTime(startTime.AddMonths(1).AddDays(-1).ToShortDateString()); }
+            else if (searchTime == "lastweek") { var _weekOfDay = ((int)DateTime.Now.DayOfWeek + 6) % 7 + 1; startTime = Convert.ToDateTime(DateTime.Now.ToShortDateString()).AddDays(-_weekOfDay + 1 - 7); endTime = Convert.ToDateTime(DateTime.Now.ToShortDateString()).AddDays(-_weekOfDay + 1).AddSeconds(-1); }
+            else if (searchTime == "thismonth") { startTime = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM") + "-01"); endTime = Convert.ToDateTime(DateTime.Now.ToString()); }
+            else if (searchTime == "lastmonth") { startTime = Convert.ToDateTime(DateTime.Now.ToString("yyyy-MM") + "-01").AddMonths(-1); endTime = startTime.AddMonths(1).AddSeconds(-1); }
             else throw new Exception(message: "时间搜索参数错误");
 
             return startTime + "#-#" + endTime;
@@ -425,9 +425,9 @@ namespace Utility
                     {
                         //DateTime为可空类型（比如赋值"2022-12-12"）和不可空类型（赋值为null）
                         if (property.PropertyType == typeof(DateTime?)) property.SetValue(obj, null);
-                        else property.SetValue(obj, property.PropertyType == typeof(string) ? "" : 0);
+                        else property.SetValue(obj, property.PropertyType == typeof(string) ? "" : Activator.CreateInstance(property.PropertyType));
                     }
-                    else property.SetValue(obj, tableValue == null ? null : Convert.ChangeType(tableValue, property.PropertyType));
+                    else property.SetValue(obj, tableValue == null ? null : Convert.ChangeType(tableValue, Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType));
                 }
 
                 //3. 将list中的数据返回
@@ -471,7 +471,7 @@ namespace Utility
             if ((newStyle_int & (1)) != 0)
             {
                 //添加
-                builder.Append(SplitString + NewStyle);
+                builder.Append(StrList + SplitString + NewStyle);
             }
             else if ((newStyle_int & (2)) != 0)
             {
@@ -565,7 +565,7 @@ namespace Utility
 
             for (int i = 0; i < length; i++)
             {
-                int idx = rnd.Next(0, code.Length - 1);
+                int idx = rnd.Next(0, code.Length);
                 builder.Append(arrChar[idx].ToString());
             }
             return builder.ToString();
@@ -573,7 +573,7 @@ namespace Utility
 
         public static string GetDateStringByInt(int validTime)
         {
-            var days = (int)Math.Floor((DateTime.Now.AddSeconds(validTime) - DateTime.Now).TotalDays);
+            var days = (int)Math.Floor(TimeSpan.FromSeconds(validTime).TotalDays);
             if (days == 0)
             {
                 return "今天";
@@ -628,7 +628,7 @@ namespace Utility
                     c[i] = (char)12288;
                     continue;
                 }
-                if (c[i] < 127)
+                if (c[i] > 32 && c[i] < 127)
                     c[i] = (char)(c[i] + 65248);
             }
             return new string(c);
@@ -674,12 +674,12 @@ namespace Utility
             byte[] arrByte = new byte[] { };
             try
             {
-                arrByte = System.Text.Encoding.GetEncoding("gb2312").GetBytes(str);
+                arrByte = CodePagesEncodingProvider.Instance.GetEncoding("gb2312").GetBytes(str);
             }
             catch
             {
             }
-            result = System.Text.Encoding.GetEncoding("gb2312").GetString(arrByte, 0, arrByte.Length);
+            result = CodePagesEncodingProvider.Instance.GetEncoding("gb2312").GetString(arrByte, 0, arrByte.Length);
             return result;
         }
         /// <summary>
@@ -692,7 +692,7 @@ namespace Utility
         {
             try
             {
-                byte[] sarr = System.Text.Encoding.GetEncoding("GB2312").GetBytes(str);
+                byte[] sarr = CodePagesEncodingProvider.Instance.GetEncoding("GB2312").GetBytes(str);
                 if (sarr.Length >= 1)
                 {
                     return true;
@@ -786,7 +786,7 @@ namespace Utility
 
             //用随机数作为索引，在chars字符串里取一个值，并在后面拼上该值
             StringBuilder result = new StringBuilder(type);
-            for (int i = 0; i < chars.Length; i++)
+            for (int i = 0, count = chars.Length; i < count; i++)
             {
                 var rndIndex = rnd.Next(chars.Length);
                 var rndChar = chars[rndIndex];
@@ -880,12 +880,13 @@ namespace Utility
         {
             // 把 Stream 转换成 byte[]
             byte[] bytes = new byte[stream.Length];
-            stream.Read(bytes, 0, bytes.Length);
+            stream.Seek(0, SeekOrigin.Begin);
+            stream.ReadExactly(bytes, 0, bytes.Length);
             // 设置当前流的位置为流的开始
             stream.Seek(0, SeekOrigin.Begin);
             // 把 byte[] 写入文件
-            FileStream fs = new FileStream(fileName, FileMode.Create);
-            BinaryWriter bw = new BinaryWriter(fs);
+            using FileStream fs = new FileStream(fileName, FileMode.Create);
+            using BinaryWriter bw = new BinaryWriter(fs);
             bw.Write(bytes);
             bw.Close();
             fs.Close();

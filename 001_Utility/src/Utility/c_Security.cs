@@ -42,7 +42,7 @@ namespace Utility
             byte[] bKey = new byte[32]; Array.Copy(Encoding.UTF8.GetBytes(key.PadRight(bKey.Length)), bKey, bKey.Length);
             byte[] bVector = new byte[16]; Array.Copy(Encoding.UTF8.GetBytes(key.PadRight(bVector.Length)), bVector, bVector.Length);
             byte[] cryptograph;//加密后的密文
-            Rijndael Aes = Rijndael.Create();
+            using Rijndael Aes = Rijndael.Create();
             try
             {
                 using (MemoryStream Memory = new MemoryStream())
@@ -79,7 +79,7 @@ namespace Utility
             byte[] cryptograph = Convert.FromBase64String(decryptStr);
             //明文
             byte[] original;
-            Rijndael Aes = Rijndael.Create();
+            using Rijndael Aes = Rijndael.Create();
             try
             {
                 //创建内存流

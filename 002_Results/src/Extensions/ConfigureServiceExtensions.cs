@@ -14,8 +14,8 @@ namespace Extensions
                 options.AddPolicy(cors,
                     builder =>
                     {
-                        builder.SetIsOriginAllowed(_ => true).AllowAnyMethod()
-                            .AllowAnyHeader().AllowCredentials();
+                        builder.AllowAnyOrigin().AllowAnyMethod()
+                            .AllowAnyHeader();
                     });
             });
         }

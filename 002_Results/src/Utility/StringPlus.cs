@@ -53,8 +53,8 @@ namespace Utility
         /// <returns>目标html字符串</returns>
         public static string TranQuote(string str)
         {
-            return string.IsNullOrEmpty(str) ? "" : str.Replace("&quot;", "\"").Replace("&amp;", "&").Replace("&gt;", ">")
-                 .Replace("&lt;", "<").Replace("&apos;", "'");
+            return string.IsNullOrEmpty(str) ? "" : str.Replace("&quot;", "\"").Replace("&gt;", ">")
+                 .Replace("&lt;", "<").Replace("&apos;", "'").Replace("&amp;", "&");
         }
 
         /// <summary>
@@ -206,7 +206,7 @@ namespace Utility
         /// <returns></returns>
         public static string DelLastComma(string str)
         {
-            return str.Substring(0, str.LastIndexOf(","));
+            return str.LastIndexOf(",") < 0 ? str : str.Substring(0, str.LastIndexOf(","));
         }
 
 
@@ -343,7 +343,7 @@ namespace Utility
                         else
                         {
                             //泛型Nullable<>
-                            pi.SetValue(t, Convert.ChangeType(dr1[field], Nullable.GetUnderlyingType(pi.PropertyType)), null);
+                            pi.SetValue(t, dr1[field] == DBNull.Value ? null : Convert.ChangeType(dr1[field], Nullable.GetUnderlyingType(pi.PropertyType)), null);
                         }
                     }
                 }
@@ -472,15 +472,15 @@ namespace Utility
             }
             TimeSpan tSpan = new TimeSpan(0, 0, seconds.Value);
             string result = "";
-            if (tSpan.Hours > 0)
+            if ((int)tSpan.TotalHours > 0)
             {
-                result = tSpan.Hours.ToString() + "小时 " + tSpan.Minutes.ToString() + "分 " + tSpan.Seconds.ToString() + "秒";
+                result = ((int)tSpan.TotalHours).ToString() + "小时 " + tSpan.Minutes.ToString() + "分 " + tSpan.Seconds.ToString() + "秒";
             }
-            else if (tSpan.Hours == 0 && tSpan.Minutes > 0)
+            else if ((int)tSpan.TotalHours == 0 && tSpan.Minutes > 0)
             {
                 result = tSpan.Minutes.ToString() + "分 " + tSpan.Seconds.ToString() + "秒";
             }
-            else if (tSpan.Hours == 0 && tSpan.Minutes == 0)
+            else if ((int)tSpan.TotalHours == 0 && tSpan.Minutes == 0)
             {
                 result = tSpan.Seconds.ToString() + "秒";
             }
@@ -518,7 +518,7 @@ namespace Utility
                     c[i] = (char)12288;
                     continue;
                 }
-                if (c[i] < 127)
+                if (c[i] > 32 && c[i] < 127)
                     c[i] = (char)(c[i] + 65248);
             }
             return new string(c);
@@ -564,7 +564,7 @@ namespace Utility
             var tempArray = str.ToCharArray();
             for (int i = 0; i < tempArray.Length; i++)
             {
-                byte[] unicodeBytes = Encoding.GetEncoding(54936).GetBytes(tempArray[i].ToString() ?? "");
+                byte[] unicodeBytes = CodePagesEncodingProvider.Instance.GetEncoding(54936).GetBytes(tempArray[i].ToString() ?? "");
 
                 if (unicodeBytes.Length == 2)
                 {
@@ -597,7 +597,7 @@ namespace Utility
 
             for (int i = 0; i < tempArray.Length; i++)
             {
-                byte[] unicodeBytes = Encoding.Default.GetBytes(tempArray[i].ToString() ?? "");
+                byte[] unicodeBytes = CodePagesEncodingProvider.Instance.GetEncoding(54936).GetBytes(tempArray[i].ToString() ?? "");
                 if (unicodeBytes.Length == 2)
                 {
                     int[] chr = new int[2];
@@ -819,13 +819,14 @@ namespace Utility
         {
             // 把 Stream 转换成 byte[]  
             byte[] bytes = new byte[stream.Length];
-            stream.Read(bytes, 0, bytes.Length);
+            stream.Seek(0, SeekOrigin.Begin);
+            stream.ReadExactly(bytes, 0, bytes.Length);
 
             // 设置当前流的位置为流的开始  
             stream.Seek(0, SeekOrigin.Begin);
             // 把 byte[] 写入文件  
-            FileStream fs = new FileStream(fileName, FileMode.Create);
-            BinaryWriter bw = new BinaryWriter(fs);
+            using FileStream fs = new FileStream(fileName, FileMode.Create);
+            using BinaryWriter bw = new BinaryWriter(fs);
             bw.Write(bytes);
             bw.Close();
             fs.Close();
