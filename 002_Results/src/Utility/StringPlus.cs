@@ -476,11 +476,11 @@ namespace Utility
             {
                 result = ((int)tSpan.TotalHours).ToString() + "小时 " + tSpan.Minutes.ToString() + "分 " + tSpan.Seconds.ToString() + "秒";
             }
-            else if ((int)tSpan.TotalHours == 0 && tSpan.Minutes > 0)
+            else if (tSpan.Hours == 0 && tSpan.Minutes > 0)
             {
                 result = tSpan.Minutes.ToString() + "分 " + tSpan.Seconds.ToString() + "秒";
             }
-            else if ((int)tSpan.TotalHours == 0 && tSpan.Minutes == 0)
+            else if (tSpan.Hours == 0 && tSpan.Minutes == 0)
             {
                 result = tSpan.Seconds.ToString() + "秒";
             }
