@@ -23,8 +23,6 @@ internal class Program
         var webApplicationOptions = new WebApplicationOptions { Args = args, ContentRootPath = contentRootPath };
  
         WebApplicationBuilder builder = WebApplication.CreateBuilder(webApplicationOptions); //创建WebApplicationBuilder
-        IHostBuilder hostBuilder = builder.Host;
-        IWebHostBuilder webHostBuilder = builder.WebHost;
         IServiceCollection serviceCollection = builder.Services;
 
 
@@ -77,10 +75,10 @@ internal class Program
         app.UseStaticHttpContext();  //使上下文在自定义类中得到
 
         // Set default file to demo.html
-        DefaultFilesOptions? d_options = new DefaultFilesOptions();
-        d_options.DefaultFileNames.Clear();
-        d_options.DefaultFileNames.Add("demo.html");
-        app.UseDefaultFiles(d_options);
+        DefaultFilesOptions defaultFilesOptions = new DefaultFilesOptions();
+        defaultFilesOptions.DefaultFileNames.Clear();
+        defaultFilesOptions.DefaultFileNames.Add("demo.html");
+        app.UseDefaultFiles(defaultFilesOptions);
 
         app.UseStaticFiles();
         app.Use(async (context, next) =>
