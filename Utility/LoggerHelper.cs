@@ -22,19 +22,19 @@ namespace Utility
         /// <summary>
         /// 控制记录本地log
         /// </summary>
-        public static int recodeLocalLog = 1;
+        public static int recordLocalLog = 1;
         /// <summary>
         /// 控制记录web log
         /// </summary>
-        public static int recodeWebLog = 0;
+        public static int recordWebLog = 0;
 
 
         static LoggerHelper()
         {
 
             ILoggerRepository repository = LogManager.CreateRepository("NETCoreRepository");
-            string baseDictory = AppDomain.CurrentDomain.BaseDirectory;
-            FileInfo fileInfo = new FileInfo(Path.Combine(baseDictory, "log4net.config"));
+            string baseDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            FileInfo fileInfo = new FileInfo(Path.Combine(baseDirectory, "log4net.config"));
             XmlConfigurator.Configure(repository, fileInfo); //初始化组件并加载配置文件
 
 

@@ -45,11 +45,11 @@ namespace Utility
         {
             byte[] keyArray = Encoding.UTF8.GetBytes(key);
             byte[] toEncryptArray = Encoding.UTF8.GetBytes(encryptStr);
-            using System.Security.Cryptography.Aes rDel = System.Security.Cryptography.Aes.Create();
-            rDel.Key = keyArray;
-            rDel.Mode = System.Security.Cryptography.CipherMode.ECB; 
-            rDel.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
-            using var cTransform = rDel.CreateEncryptor();  //进行加密操作
+            using System.Security.Cryptography.Aes aes = System.Security.Cryptography.Aes.Create();
+            aes.Key = keyArray;
+            aes.Mode = System.Security.Cryptography.CipherMode.ECB; 
+            aes.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
+            using var cTransform = aes.CreateEncryptor();  //进行加密操作
 
             var result = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
             return  Convert.ToBase64String(result, 0,result.Length);
@@ -65,11 +65,11 @@ namespace Utility
         {
             byte[] keyArray = Encoding.UTF8.GetBytes(key);
             byte[] toEncryptArray = Convert.FromBase64String(decryptStr); //原始文件 
-            using System.Security.Cryptography.Aes rDel = System.Security.Cryptography.Aes.Create();
-            rDel.Key = keyArray;
-            rDel.Mode = System.Security.Cryptography.CipherMode.ECB; 
-            rDel.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
-            using var cTransform = rDel.CreateDecryptor(); //进行解密操作
+            using System.Security.Cryptography.Aes aes = System.Security.Cryptography.Aes.Create();
+            aes.Key = keyArray;
+            aes.Mode = System.Security.Cryptography.CipherMode.ECB; 
+            aes.Padding = System.Security.Cryptography.PaddingMode.PKCS7;
+            using var cTransform = aes.CreateDecryptor(); //进行解密操作
             var cipher = cTransform.TransformFinalBlock(toEncryptArray, 0, toEncryptArray.Length);
 
             return Encoding.UTF8.GetString(cipher);

@@ -8,11 +8,11 @@ namespace Utility
         /// <summary>
         /// 记录本地日志
         /// </summary>
-        public static int recodeLocalLog = 1;
+        public static int recordLocalLog = 1;
         /// <summary>
         /// 记录网文日志
         /// </summary>
-        public static int recodeWebLog = 0;
+        public static int recordWebLog = 0;
 
         /// <summary>
         /// 信息类型日志
@@ -20,7 +20,7 @@ namespace Utility
         /// <param name="message"></param>
         public static void Info(string message, Exception exception = null)
         {
-            if (recodeLocalLog == 0) return;
+            if (recordLocalLog == 0) return;
 
             string logFileName = "Info_" + DateTime.Now.ToString("yyyy/MM/dd/HH", System.Globalization.CultureInfo.InvariantCulture) + ".txt";
             string logFilePath = Directory.GetCurrentDirectory() + "/Logs/";
@@ -48,7 +48,7 @@ namespace Utility
         /// <param name="message"></param>
         public static void Warn(string message, Exception exception = null)
         {
-            if (recodeLocalLog == 0) return;
+            if (recordLocalLog == 0) return;
 
             string logFileName = "Warn_" + DateTime.Now.ToString("yyyy/MM/dd/HH", System.Globalization.CultureInfo.InvariantCulture) + ".txt";
             string logFilePath = Directory.GetCurrentDirectory() + "/Logs/";
@@ -76,7 +76,7 @@ namespace Utility
         /// <param name="message"></param>
         public static void Error(string message, Exception exception = null)
         {
-            if (recodeLocalLog == 0) return;
+            if (recordLocalLog == 0) return;
 
             string logFileName = "Error_" + DateTime.Now.ToString("yyyy/MM/dd/HH", System.Globalization.CultureInfo.InvariantCulture) + ".txt";
             string logFilePath = Directory.GetCurrentDirectory() + "/Logs/";
