@@ -62,7 +62,7 @@ namespace Utility
         /// </summary><returns></returns>
         public static string GenerateDateTimeNumber()
         {
-            return DateTime.Now.ToString("yyyyMMddHHmmssffff"); ;
+            return DateTime.Now.ToString("yyyyMMddHHmmssffff");
         }
 
         public static string getStringData(string strData)
@@ -104,7 +104,7 @@ namespace Utility
             return strDateTime;
         }
 
-        public static int getYearMouthByString(object strData)
+        public static int getYearMonthByString(object strData)
         {
             int Num = 0;
             if (strData != null)
@@ -153,9 +153,9 @@ namespace Utility
         /// 根据list集合，获取相应字符串
         /// </summary>
         /// <param name="list"></param>
-        /// <param name="speater"></param>
+        /// <param name="separator"></param>
         /// <returns></returns>
-        public static string GetArrayStr(List<string> list, string speater)
+        public static string GetArrayStr(List<string> list, string separator)
         {
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < list.Count; i++)
@@ -167,7 +167,7 @@ namespace Utility
                 else
                 {
                     sb.Append(list[i]);
-                    sb.Append(speater);
+                    sb.Append(separator);
                 }
             }
             return sb.ToString();
@@ -177,15 +177,15 @@ namespace Utility
         /// 把多个数据集以指定分隔符，拆分成一个集合
         /// </summary>
         /// <param name="str"></param>
-        /// <param name="speater"></param>
+        /// <param name="separator"></param>
         /// <returns></returns>
-        public static List<string> GetStrArray(string str, char speater, bool toLower)
+        public static List<string> GetStrArray(string str, char separator, bool toLower)
         {
             List<string> list = new List<string>();
-            var tmpAry = str.Split(speater);
+            var tmpAry = str.Split(separator);
             foreach (var item in tmpAry)
             {
-                if (!string.IsNullOrEmpty(item) && item != speater.ToString())
+                if (!string.IsNullOrEmpty(item) && item != separator.ToString())
                 {
                     var tmpStr = item;
                     if (toLower)
@@ -214,15 +214,15 @@ namespace Utility
         /// 根据分隔符，获取非空的子字符串list
         /// </summary>
         /// <param name="o_str"></param>
-        /// <param name="sepeater"></param>
+        /// <param name="separator"></param>
         /// <returns></returns>
-        public static List<string> GetSubStringList(string o_str, char sepeater)
+        public static List<string> GetSubStringList(string o_str, char separator)
         {
             List<string> list = new List<string>();
-            var tmpAry = o_str.Split(sepeater);
+            var tmpAry = o_str.Split(separator);
             foreach (var item in tmpAry)
             {
-                if (!string.IsNullOrEmpty(item) && item != sepeater.ToString())
+                if (!string.IsNullOrEmpty(item) && item != separator.ToString())
                 {
                     list.Add(item);
                 }
@@ -311,7 +311,6 @@ namespace Utility
             }
             foreach (DataRow dr in dt.Rows)
             {
-                DataRow dr1 = dr;
                 T t = new T();
                 Type type = t.GetType();
                 foreach (PropertyInfo pi in type.GetProperties())
@@ -329,7 +328,7 @@ namespace Utility
 
                             if (pi.Name == "Guid")
                             {
-                                if (Guid.TryParse(dr1[field].ToString(), out var tmp_guid) == false)
+                                if (Guid.TryParse(dr[field].ToString(), out var tmp_guid) == false)
                                 {
                                     tmp_guid = Guid.NewGuid();
                                 }
@@ -337,13 +336,13 @@ namespace Utility
                             }
                             else
                             {
-                                pi.SetValue(t, Convert.ChangeType(dr1[field], pi.PropertyType), null);
+                                pi.SetValue(t, Convert.ChangeType(dr[field], pi.PropertyType), null);
                             }
                         }
                         else
                         {
                             //泛型Nullable<>
-                            pi.SetValue(t, dr1[field] == DBNull.Value ? null : Convert.ChangeType(dr1[field], Nullable.GetUnderlyingType(pi.PropertyType)), null);
+                            pi.SetValue(t, dr[field] == DBNull.Value ? null : Convert.ChangeType(dr[field], Nullable.GetUnderlyingType(pi.PropertyType)), null);
                         }
                     }
                 }
@@ -571,7 +570,7 @@ namespace Utility
                     int[] chr = new int[2];
                     chr[0] = unicodeBytes[0] & 0xff;        //高8位
                     chr[1] = unicodeBytes[1] & 0xff;        //低8位
-                    if (((chr[0] >= (int)0x81) && (chr[0] <= (int)0xfe)) && ((chr[1] >= (int)0x40) && (chr[1] <= (int)0xfe)))
+                    if (((chr[0] >= 0x81) && (chr[0] <= 0xfe)) && ((chr[1] >= 0x40) && (chr[1] <= 0xfe)))
                     {
                     }
                     else
@@ -603,7 +602,7 @@ namespace Utility
                     int[] chr = new int[2];
                     chr[0] = unicodeBytes[0] & 0xff;        //高8位
                     chr[1] = unicodeBytes[1] & 0xff;        //低8位
-                    if (((chr[0] >= (int)0x81) && (chr[0] <= (int)0xfe)) && ((chr[1] >= (int)0x40) && (chr[1] <= (int)0xfe)))
+                    if (((chr[0] >= 0x81) && (chr[0] <= 0xfe)) && ((chr[1] >= 0x40) && (chr[1] <= 0xfe)))
                     {
                         temp = true;
                         break;

@@ -165,7 +165,7 @@ namespace Utility
         /// </summary>
         /// <param name="strData"></param>
         /// <returns></returns>
-        public static int getYearMouthByString(object strData)
+        public static int getYearMonthByString(object strData)
         {
             int year, month;
             if (strData == null)
@@ -239,9 +239,9 @@ namespace Utility
         /// 数组转带分隔符号字符串
         /// </summary>
         /// <param name="list">列表数组</param>
-        /// <param name="speater">分隔符</param>
+        /// <param name="separator">分隔符</param>
         /// <returns></returns>
-        public static string GetArrayStr(List<string> list, string speater)
+        public static string GetArrayStr(List<string> list, string separator)
         {
             StringBuilder sb = new StringBuilder();
             int count = list.Count;
@@ -249,7 +249,7 @@ namespace Utility
             for (int i = 0; i < count; i++)
             {
                 sb.Append(list[i]);
-                if (i != (last)) { sb.Append(speater); }
+                if (i != (last)) { sb.Append(separator); }
             }
             return sb.ToString();
         }
@@ -258,12 +258,12 @@ namespace Utility
         /// 字符串转换数组2
         /// </summary>
         /// <param name="str"></param>
-        /// <param name="speater"></param>
+        /// <param name="separator"></param>
         /// <returns></returns>
-        public static List<string> GetStrArray(string str, char speater, bool toLower)
+        public static List<string> GetStrArray(string str, char separator, bool toLower)
         {
             var slist = new List<string>();
-            var strArray = str.Split(speater);
+            var strArray = str.Split(separator);
             foreach (var s in strArray)
             {
                 var result = s.Trim();
@@ -289,16 +289,16 @@ namespace Utility
         /// 分隔符分割字符串
         /// </summary>
         /// <param name="o_str"></param>
-        /// <param name="sepeater"></param>
+        /// <param name="separator"></param>
         /// <returns></returns>
-        public static List<string> GetSubStringList(string o_str, char sepeater)
+        public static List<string> GetSubStringList(string o_str, char separator)
         {
             var list = new List<string>();
 
-            string[] ss = o_str.Split(sepeater);
+            string[] ss = o_str.Split(separator);
             foreach (string s in ss)
             {
-                if (!string.IsNullOrEmpty(s) && s != sepeater.ToString())
+                if (!string.IsNullOrEmpty(s) && s != separator.ToString())
                 {
                     list.Add(s);
                 }
