@@ -9,14 +9,14 @@ namespace Results
     {
         public int code { get; set; }
 
-        public ResultException() : this(-100, ResultStatusEnum.Exception.GetDescription())
+        public ResultException() : this((int)ResultStatusEnum.Exception, ResultStatusEnum.Exception.GetDescription())
         {
         }
 
-        public ResultException(string msg) : this(-100, msg)
+        public ResultException(string msg) : this((int)ResultStatusEnum.Exception, msg)
         {
         }
-        public ResultException(string msg, Exception innerException) : this(-100, msg, innerException)
+        public ResultException(string msg, Exception innerException) : this((int)ResultStatusEnum.Exception, msg, innerException)
         {
         }
 
@@ -37,7 +37,7 @@ namespace Results
 
         public ResultException(ResultStatusEnum retCode) : base(retCode.GetDescription())
         {
-            code = retCode.GetHashCode();
+            code = (int)retCode;
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Results
     {
         public ResultStatus()
         {
-            code = 1;
+            code = (int)ResultStatusEnum.Ok;
             msg = ResultStatusEnum.Ok.GetDescription();
         }
 
