@@ -21,17 +21,17 @@ namespace DotnetDemo
 
         public DemoPresignedResult GetPresignedUploadUrl(Api_PresignedUpload_Requests model)
         {
-            var result = (Result)new WebRequestOper().httpPost(new Api_Requests() { apiPath = "/v1/task/sts/upload", apiParams = JsonSerializer.Serialize(model) }).Result;
+            var result = new WebRequestOper().httpPost(new Api_Requests() { apiPath = "/v1/task/sts/upload", apiParams = JsonSerializer.Serialize(model) }).Result;
             return JsonSerializer.Deserialize<DemoPresignedResult>(JsonSerializer.Serialize(result.data));
         }
         public DemoInsertTaskResult InsertTask(Api_InsertTask_Requests model)
         {
-            var result = (Result)new WebRequestOper().httpPost(new Api_Requests() { apiPath = "/v1/task/insert/nds_9square", apiKeyData = "YOUR_API_KEY", apiParams = JsonSerializer.Serialize(model) }).Result;
+            var result = new WebRequestOper().httpPost(new Api_Requests() { apiPath = "/v1/task/insert/nds_9square", apiKeyData = "YOUR_API_KEY", apiParams = JsonSerializer.Serialize(model) }).Result;
             return JsonSerializer.Deserialize<DemoInsertTaskResult>(JsonSerializer.Serialize(result.data));
         }
         public DemoQueryTaskResult QueryTask(Api_QueryTask_Requests model)
         {
-            var result = (Result)new WebRequestOper().httpPost(new Api_Requests() { apiPath = "/v1/task/get", apiParams = JsonSerializer.Serialize(model) }).Result;
+            var result = new WebRequestOper().httpPost(new Api_Requests() { apiPath = "/v1/task/get", apiParams = JsonSerializer.Serialize(model) }).Result;
             return JsonSerializer.Deserialize<DemoQueryTaskResult>(JsonSerializer.Serialize(result.data));
         }
     }

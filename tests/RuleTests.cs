@@ -21,17 +21,17 @@ public class RuleTests(ServiceFixture service)
     {
         var oper = new WebRequestOper();
         var filled = new Api_Requests { apiPath = "/v1/task/sts/upload", apiParams = "{\"fileName\":\"s.nds\"}" };
-        Assert.Equal(1, Code(((Result)await oper.httpPost(filled)).data));
+        Assert.Equal(1, Code((await oper.httpPost(filled)).data));
         Assert.Equal("demo-partner", filled.partnerID);
         Assert.True(long.Parse(filled.timeStampData) > 0);
         Assert.Equal(oper.MD5Hash("demo-partner-key|" + filled.timeStampData + "|" + JsonSerializer.Serialize(filled.apiParams)), filled.shaKeyData);
 
         var kept = new Api_Requests { apiPath = "/v1/task/sts/upload", timeStampData = "1700000000000", apiParams = filled.apiParams };
-        Assert.Equal(1, Code(((Result)await oper.httpPost(kept)).data));
+        Assert.Equal(1, Code((await oper.httpPost(kept)).data));
         Assert.Equal("1700000000000", kept.timeStampData);
 
         var otherPartner = new Api_Requests { apiPath = "/v1/task/sts/upload", partnerID = "other-partner", apiParams = filled.apiParams };
-        Assert.NotEqual(1, Code(((Result)await oper.httpPost(otherPartner)).data));
+        Assert.NotEqual(1, Code((await oper.httpPost(otherPartner)).data));
         Assert.Equal("other-partner", otherPartner.partnerID);
     }
 
@@ -39,11 +39,11 @@ public class RuleTests(ServiceFixture service)
     public async Task RefusedCalls_ReachCallerAsErrorStatus()
     {
         var badSignature = new Api_Requests { apiPath = "/v1/task/get", shaKeyData = "0", apiParams = "{\"taskID\":\"x\"}" };
-        var result = (Result)await new WebRequestOper().httpPost(badSignature);
+        var result = await new WebRequestOper().httpPost(badSignature);
         Assert.Equal((int)ResultStatusEnum.Ok, result.status.code);
         Assert.NotEqual(1, Code(result.data));
 
-        var unknownPath = (Result)await new WebRequestOper().httpPost(new Api_Requests { apiPath = "/v1/task/none", apiParams = "{}" });
+        var unknownPath = await new WebRequestOper().httpPost(new Api_Requests { apiPath = "/v1/task/none", apiParams = "{}" });
         Assert.Equal((int)ResultStatusEnum.Failure, unknownPath.status.code);
 
         var unknownTask = (await service.Post("api/Demo/QueryTask", new { taskID = "unknown" })).GetProperty("status");
