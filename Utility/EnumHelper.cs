@@ -13,17 +13,17 @@ namespace Utility
                 return "";
             }
             Type type = enums.GetType();
-            string inf = "";
+            string description = "";
             FieldInfo info = type.GetField(enums.ToString());
             if (info != null)
             {
-                DescriptionAttribute[]? attributes = info.GetCustomAttributes(typeof(DescriptionAttribute), false) as DescriptionAttribute[];
+                DescriptionAttribute[] attributes = info.GetCustomAttributes(typeof(DescriptionAttribute), false) as DescriptionAttribute[];
                 if (attributes != null && attributes.Length > 0)
                 {
-                    inf = attributes[0].Description;
+                    description = attributes[0].Description;
                 }
             }
-            return inf;
+            return description;
         }
     }
 }
