@@ -6,7 +6,7 @@ using Utility;
 var builder = WebApplication.CreateBuilder(args);
 
 #region AppSettings
-AppConfigurtaionServices.Configuration = builder.Configuration;
+AppConfigurationServices.Configuration = builder.Configuration;
 #endregion
 
 #region 主机配置

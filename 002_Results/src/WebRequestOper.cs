@@ -54,7 +54,7 @@ public class WebRequestOper
         string parm = "";
         try
         {
-            JObject? list = JObject.Parse(model.apiParams); // 使用Newtownsoft.Json,格式如{"key1":"val1","key2":"val2"}
+            JObject? list = JObject.Parse(model.apiParams); // 使用Newtonsoft.Json,格式如{"key1":"val1","key2":"val2"}
             var properties = list.Properties();
 
             foreach (var property in properties)

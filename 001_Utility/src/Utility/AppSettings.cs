@@ -8,17 +8,17 @@ namespace Utility
         #region 方法
         public static string Get(string key)
         {
-            return AppConfigurtaionServices.Configuration[key];
+            return AppConfigurationServices.Configuration[key];
         }
 
         public static T Get<T>(string key)
         {
-            return AppConfigurtaionServices.Configuration.GetSection(key).Get<T>();
+            return AppConfigurationServices.Configuration.GetSection(key).Get<T>();
         }
 
         public static List<T> GetList<T>(string key)
         {
-            return AppConfigurtaionServices.Configuration.GetSection(key).Get<List<T>>();
+            return AppConfigurationServices.Configuration.GetSection(key).Get<List<T>>();
         }
         #endregion
     }
